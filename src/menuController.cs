@@ -16,7 +16,7 @@ public class menuController : MonoBehaviour
 	public GameObject hint;
 	public Animator mainMenuAnim;
 	public TextTyper TT;
-	public hinTyper HT;
+	public TextTyper HT;
 	public bool isback;
 
 	void Awake()
