@@ -44,9 +44,7 @@ public static class Program
                 break;
             case "key" when Enum.TryParse(name, out KeyCode key):
                 Engine.key = key;
-                Engine.Frame();
-                Engine.key = null;
-                return;
+                break;
             case "wait" when float.TryParse(name, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds):
                 for (float t = Time.unscaledDeltaTime; t < seconds - 0.0001f; t += Time.unscaledDeltaTime) Engine.Frame();
                 break;
@@ -67,6 +65,7 @@ public static class Program
                 return;
         }
         Engine.Frame(input);
+        Engine.key = null;
     }
 
     static void Look()
