@@ -8,8 +8,8 @@ public class gameplayUIController : MonoBehaviour
 	public menuManager dialogManager;
 	public AudioClip btnClickSound;
 	/// <summary>
-	/// Latched by Escape so that holding the key, which GetKey reports every frame, opens pause
-	/// dialog 0 only once.
+	/// Latched by Escape so that holding the key, which GetKey reports every frame, pauses only
+	/// once; Resume clears it.
 	/// </summary>
 	private bool isPause;
 
@@ -26,6 +26,8 @@ public class gameplayUIController : MonoBehaviour
 			if (!isPause) 
 			{
 				dialogManager.LoadDialogBox (0);
+				gameManager.isgamePause = true;
+				Time.timeScale = 0;
 				isPause = true;
 			}
 		}
@@ -50,8 +52,10 @@ public class gameplayUIController : MonoBehaviour
 	public void Resume()
 	{
 		buttonClick ();
+		StopAllCoroutines ();
 		Time.timeScale = 1;
 		gameManager.isgamePause = false;
+		isPause = false;
 		dialogManager.UnLoadDialogBox (0);
 	}
 

@@ -8,6 +8,7 @@ public class heliTrigger : MonoBehaviour
 	public AudioClip heliFlyingSound;
 	public GameObject animCam1;
 	public GameObject animCam2;
+	private bool sequenceStarted;
 
 	void Start () 
 	{
@@ -52,9 +53,10 @@ public class heliTrigger : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		// Only colliders tagged FollowCivilian start the sequence.
-		if (other.GetComponent<Collider> ().tag == "FollowCivilian") 
+		// The first collider tagged FollowCivilian starts the sequence; it runs once.
+		if (other.GetComponent<Collider> ().tag == "FollowCivilian" && !sequenceStarted) 
 		{
+			sequenceStarted = true;
 			StartCoroutine( playSounds());
 		}
 	}

@@ -77,6 +77,7 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
     }
 
     public class Collider : Component
@@ -299,9 +300,9 @@ namespace UnityEngine
         static bool building;
         static int frame;
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
-        static readonly List<Routine> routines = new List<Routine>();
+        internal static readonly List<Routine> routines = new List<Routine>();
 
-        class Routine
+        internal class Routine
         {
             public MonoBehaviour owner;
             public IEnumerator body;

@@ -241,8 +241,10 @@ public class JobTests : IDisposable
         Run("click Resume");
         Assert.True(!Shown("PauseDialog") && Shown("Hud") && !gameManager.isgamePause);
         Assert.Equal(1, Time.timeScale);
-        Run("key Escape");
-        Assert.True(Shown("PauseDialog"));
+        Run("click Pause", "wait 0.5", "click Resume", "wait 2");
+        Assert.True(Time.timeScale == 1 && Shown("Hud"));
+        Run("key Escape", "click Resume", "key Escape");
+        Assert.True(Shown("PauseDialog") && gameManager.isgamePause && Time.timeScale == 0);
         Run("click Retry", "wait 0.1");
         Assert.Equal("GamePlay", Engine.scene);
         Assert.False(Shown("PauseDialog"));
