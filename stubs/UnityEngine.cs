@@ -77,7 +77,7 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-        public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
+        public void StopAllCoroutines() => Engine.StopCoroutines(this);
     }
 
     public class Collider : Component
@@ -300,9 +300,9 @@ namespace UnityEngine
         static bool building;
         static int frame;
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
-        internal static readonly List<Routine> routines = new List<Routine>();
+        static readonly List<Routine> routines = new List<Routine>();
 
-        internal class Routine
+        class Routine
         {
             public MonoBehaviour owner;
             public IEnumerator body;
@@ -363,6 +363,8 @@ namespace UnityEngine
             Console.WriteLine(e.GetType().Name + " in " + b.GetType().Name + "." + where + ": " + e.Message);
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body) => Step(new Routine { owner = owner, body = body });
+
+        internal static void StopCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
         static void Step(Routine r)
         {
