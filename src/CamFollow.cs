@@ -21,19 +21,19 @@ public class CamFollow : MonoBehaviour {
 	void LateUpdate () {
         float wantedRotationAngle = target.eulerAngles.y;
         float wantedHeight = target.position.y + height;
-        float yac = transform.eulerAngles.y;
-        float hac = transform.position.y;
+        float currentRotationAngle = transform.eulerAngles.y;
+        float currentHeight = transform.position.y;
 
-        yac = Mathf.LerpAngle(yac, wantedRotationAngle, rotationDamping * Time.deltaTime);
-        hac = Mathf.Lerp(hac, wantedHeight, heightDamping * Time.deltaTime);
+        currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+        currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 
-        Quaternion currentRotation = Quaternion.Euler(0, yac, 0);
+        Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
         // Puts the camera `distance` units behind the target along the eased yaw. The eased height
         // then replaces its y.
         transform.position = target.position;
         transform.position -= currentRotation * Vector3.forward * distance;
 
-        transform.position = new Vector3(transform.position.x, hac, transform.position.z);
+        transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
         transform.LookAt(target);
 	}
 }

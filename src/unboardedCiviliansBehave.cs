@@ -21,11 +21,11 @@ public class unboardedCiviliansBehave : MonoBehaviour
 	{
 		// Within Stop of the current waypoint, the civilian advances to the next one; after the
 		// last waypoint it deactivates itself.
-		float temp = Vector3.Distance(thisTransform.position, wayPoints[wayPointIndex].transform.position);
+		float distanceToWayPoint = Vector3.Distance(thisTransform.position, wayPoints[wayPointIndex].transform.position);
 
 		if (!stopTransform)
 		{
-			if (temp < Stop)
+			if (distanceToWayPoint < Stop)
 			{
 				if (wayPointIndex < wayPoints.Length - 1) 
 				{
