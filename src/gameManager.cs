@@ -149,17 +149,17 @@ public class gameManager : MonoBehaviour {
 			{
 				miliseconds=0;
 			}
-            gamePlayTime.text = string.Format("{00:00}:{01:00}:{02:00}", minutes, seconds, miliseconds);
+            gamePlayTime.text = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, miliseconds);
 		}
 
 
 		// At zero the display is pinned to 00:00:00. gameOver stops the countdown and prevents
 		// repeat failures.
-		if(gameTime<=(int)0&& !gameOver && TimeStart)
+		if(gameTime<=0&& !gameOver && TimeStart)
 		{
-            gamePlayTime.text = string.Format("{00:00}:{01:00}:{02:00}", 0, 0, 0);
+            gamePlayTime.text = string.Format("{0:00}:{1:00}:{2:00}", 0, 0, 0);
 			gameOver=true;
-			reason.text="Time Up".ToString();
+			reason.text="Time Up";
 			
 			StartCoroutine(MissionFailed());
 
