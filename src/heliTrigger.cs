@@ -54,7 +54,7 @@ public class heliTrigger : MonoBehaviour
 	void OnTriggerEnter(Collider other)
 	{
 		// The first collider tagged FollowCivilian starts the sequence; it runs once.
-		if (other.GetComponent<Collider> ().tag == "FollowCivilian" && !sequenceStarted) 
+		if (other.tag == "FollowCivilian" && !sequenceStarted) 
 		{
 			sequenceStarted = true;
 			StartCoroutine( playSounds());

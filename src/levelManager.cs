@@ -72,7 +72,7 @@ public class levelManager : MonoBehaviour
 		// levelButton must hold at least that many entries.
 		for (int i = 0; i < ((PlayerPrefs.GetInt ("Level Completed")) - 1); i++) 
 		{
-			levelButton [i].GetComponent<Button> ().interactable = true; 
+			levelButton [i].interactable = true; 
 		}
 	}
 
