@@ -9,17 +9,17 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/jobs.md, then the rules the jobs rest on. Each drives the example's scenes
+/// One test for each thing the game does, then the rules those rest on. Each drives the example's scenes
 /// with its own commands, from a fresh PlayerPrefs file.
 /// </summary>
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
     readonly string prefs = Path.GetTempFileName();
     readonly StringWriter output = new StringWriter();
     readonly TextWriter console = Console.Out;
     static readonly Vector3 restingSpot = new Vector3(322, -5, -191);
 
-    public JobTests()
+    public GameTests()
     {
         Console.SetOut(output);
         Program.Start(prefs);
